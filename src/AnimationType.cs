@@ -1,0 +1,12 @@
+/// <summary>
+/// Values count from 0, so reordering changes stored numbers.
+/// </summary>
+public enum AnimationType{
+    Idle,
+    MoveLeft,
+    MoveRight,
+    Walk,
+    JumpHigh,
+    JumpLow,
+    Death
+}

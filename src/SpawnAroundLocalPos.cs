@@ -15,10 +15,10 @@ public class SpawnAroundLocalPos : MonoBehaviour
     {
         var _meshBounds = GetComponent<MeshFilter>().mesh.bounds;
                 
-        // Starts half the mesh height below the pivot's local Y.
-        var c = new Vector3(transform.localPosition.x, transform.localPosition.y - (_meshBounds.size.y / 2), transform.localPosition.z );
+        // Starts half the mesh height below the pivot, in this object's own space.
+        var c = new Vector3(0, - (_meshBounds.size.y / 2), 0 );
         
-        var _until = transform.localPosition.y + (_meshBounds.size.y / 2);
+        var _until = (_meshBounds.size.y / 2);
         
         // The gap must be positive or the loop never ends.
         while (c.y < _until)

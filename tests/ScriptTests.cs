@@ -18,9 +18,9 @@ public class ScriptTests
     [Fact]
     public void SpawnAroundLocalPosStartSpawnsChildrenAlongLocalY()
     {
-        var spawner = Engine.Spawn<SpawnAroundLocalPos>(0, 2, 0, 3, 2, 1);
+        var spawner = Engine.Spawn<SpawnAroundLocalPos>(1, 2, 3, 3, 2, 1);
         var hurdles = Engine.Hurdles();
-        Assert.Equal(new[] { 0.5f, 1.5f, 2.5f }, hurdles.Select(h => h.localPosition.y));
+        Assert.Equal(new[] { -1.5f, -0.5f, 0.5f }, hurdles.Select(h => h.localPosition.y));
         Assert.All(hurdles, h => Assert.Equal(4f, h.localPosition.x * h.localPosition.x + h.localPosition.z * h.localPosition.z, 4));
         Assert.All(hurdles, h => Assert.Same(spawner.transform, h.parent));
     }

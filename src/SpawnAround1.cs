@@ -20,16 +20,16 @@ public class SpawnAround1 : MonoBehaviour
         print("transfo: " + (transform.position.z - (_meshBounds.size.y / 2)));
         // Starts half the mesh's Y size behind the pivot on world Z, so the mesh's Y size is used
         // as the length along Z.
-        var c = new Vector3(transform.position.x, transform.position.y , transform.position.z - (_meshBounds.size.y / 2));
+        var center = new Vector3(transform.position.x, transform.position.y , transform.position.z - (_meshBounds.size.y / 2));
         
         var _until = transform.position.z +( _meshBounds.size.y / 2);
         // With size.y 4, z 0 and gap 1, hurdles spawn at z -2, -1, 0, 1. The gap must be positive
         // or the loop never ends.
-        while (c.z < _until)
+        while (center.z < _until)
         {
             // Integer overload of Range, so angles are whole degrees from 0 to 359.
-            SpawnPrefab(prefab, c, UnityEngine.Random.Range(0, 360));
-            c = new Vector3(c.x, c.y , c.z + gap);
+            SpawnPrefab(prefab, center, UnityEngine.Random.Range(0, 360));
+            center = new Vector3(center.x, center.y , center.z + gap);
             
         }
     }

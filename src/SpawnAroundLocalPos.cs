@@ -16,15 +16,15 @@ public class SpawnAroundLocalPos : MonoBehaviour
         var _meshBounds = GetComponent<MeshFilter>().mesh.bounds;
                 
         // Starts half the mesh height below the pivot, in this object's own space.
-        var c = new Vector3(0, - (_meshBounds.size.y / 2), 0 );
+        var center = new Vector3(0, - (_meshBounds.size.y / 2), 0 );
         
         var _until = (_meshBounds.size.y / 2);
         
         // The gap must be positive or the loop never ends.
-        while (c.y < _until)
+        while (center.y < _until)
         {
-            SpawnPrefab(prefab, c, UnityEngine.Random.Range(0, 360));
-            c = new Vector3(c.x, c.y + gap, c.z);
+            SpawnPrefab(prefab, center, UnityEngine.Random.Range(0, 360));
+            center = new Vector3(center.x, center.y + gap, center.z);
             
         }
     }
